@@ -1,7 +1,118 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace Storage
 {
+    #region Notification Structure Definitions
+
+    public struct PackNotification
+    {
+        public uint Event;
+        public Guid PackId;
+    }
+
+    public struct DiskNotification
+    {
+        public uint Event;
+        public Guid DiskId;
+    }
+
+    public struct VolumeNotification
+    {
+        public uint Event;
+        public Guid VolumeId;
+        public Guid PlexId;
+        public uint PercentCompleted;
+    }
+
+    /// <summary>
+    /// Offset is the partition's byte offset on the disk.
+    /// </summary>
+    public struct PartitionNotification
+    {
+        public uint Event;
+        public Guid DiskId;
+        public ulong Offset;
+    }
+
+    /// <summary>
+    /// The letter is a two-byte WCHAR natively, so it marshals as Unicode.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct DriveLetterNotification
+    {
+        public uint Event;
+        public char Letter;
+        public Guid VolumeId;
+    }
+
+    public struct FileSystemNotification
+    {
+        public uint Event;
+        public Guid VolumeId;
+        public uint PercentCompleted;
+    }
+
+    public struct MountPointNotification
+    {
+        public uint Event;
+        public Guid VolumeId;
+    }
+
+    public struct SubSystemNotification
+    {
+        public uint Event;
+        public Guid SubSystemId;
+    }
+
+    public struct ControllerNotification
+    {
+        public uint Event;
+        public Guid ControllerId;
+    }
+
+    public struct DriveNotification
+    {
+        public uint Event;
+        public Guid DriveId;
+    }
+
+    public struct LunNotification
+    {
+        public uint Event;
+        public Guid LunId;
+    }
+
+    public struct PortNotification
+    {
+        public uint Event;
+        public Guid PortId;
+    }
+
+    public struct PortalNotification
+    {
+        public uint Event;
+        public Guid PortalId;
+    }
+
+    public struct TargetNotification
+    {
+        public uint Event;
+        public Guid TargetId;
+    }
+
+    public struct PortalGroupNotification
+    {
+        public uint Event;
+        public Guid PortalGroupId;
+    }
+
+    public struct ServiceNotification
+    {
+        public uint Event;
+        public uint Action;
+    }
+    #endregion
     #region TypeEnumeration Definitions
 
     /// <summary>
