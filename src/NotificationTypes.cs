@@ -112,7 +112,9 @@ namespace Storage
         public uint Event;
         public uint Action;
     }
+
     #endregion
+
     #region TypeEnumeration Definitions
 
     /// <summary>
