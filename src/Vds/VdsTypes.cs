@@ -1,5 +1,3 @@
-using System.Runtime;
-
 namespace Storage.Vds
 {
     #region Enumeration Definitions
