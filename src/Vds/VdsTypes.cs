@@ -97,7 +97,7 @@ namespace Storage.Vds
     }
 
     /// <summary>
-    /// Values 2 is unused here, so a raw status of 2 has no named member and casts to an undefined
+    /// Value 2 is unused here, so a raw status of 2 has no named member and casts to an undefined
     /// enum value.
     /// </summary>
     internal enum VDS_VOLUME_STATUS
